@@ -1,0 +1,8 @@
+namespace RemoteSignerKSPLib
+{
+    public interface IKspLogger 
+    {
+        void debug(string message);
+        void close();
+    }
+}

@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+
+namespace RemoteSignerKSPLib.Model
+{
+    public class KeycloakCertInfo
+    {
+        public KeycloakKeyInfo[] keys { get; set; }
+        public KeycloakCertInfo()
+        {
+        }
+
+
+    }
+}

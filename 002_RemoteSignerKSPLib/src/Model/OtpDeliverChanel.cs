@@ -1,0 +1,9 @@
+namespace RemoteSignerKSPLib.Model
+{
+    public enum OtpDeliverChanel
+    {
+        SMS,
+        EMAIL,
+        APP
+    }
+}
