@@ -4,12 +4,17 @@ namespace RemoteSignerKSPLib.Forms
     {
         public delegate void CloseRequestHandler();
         public event CloseRequestHandler CloseRequested;
+        public bool ClosePending;  //!< A close request came while no form listened
 
         protected void OnCloseRequested()
         {
             if (CloseRequested != null)
             {
                 CloseRequested();
+            }
+            else
+            {
+                ClosePending = true;
             }
         }
         public void Close()

@@ -1,0 +1,61 @@
+using RemoteSignerKSPLib;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace RemoteSignerKSP.Tests
+{
+    /// <summary>
+    /// What the tests share: the stand-in's users, its outbox, and the handling of modal windows
+    /// </summary>
+    static class TestEnvironment
+    {
+        public const string Email = "ion.popescu@example.ro";
+        public const string Password = "Parola-123";
+        public const string Guid = "2e0c692d-9f9c-78c7-39cb-72db366a6005";  // the stand-in derives it from the e-mail
+        public static string Outbox = Environment.GetEnvironmentVariable("REMOTESIGNER_OUTBOX");
+
+        /// <summary>
+        /// Points the client at the stand-in that test.sh started and saves the login that the library uses
+        /// </summary>
+        public static void SaveLogin(string email, string password)
+        {
+            RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "SERVICE_BASE_URL", "http://127.0.0.1:" + Environment.GetEnvironmentVariable("REMOTESIGNER_PORT"));
+            RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_USERNAME", email);
+            RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_PASSWORD", password);
+        }
+
+        public static string LastOtpCode()
+        {
+            return File.ReadAllLines(Outbox).Last().Split(' ').Last();
+        }
+
+        /// <summary>
+        /// Runs action; each modal window that it opens on this thread is named in the result and handed to answer (default: closed)
+        /// </summary>
+        public static List<string> WithDialogs(Action action, Action<Form> answer = null)
+        {
+            List<string> seen = new List<string>();
+            HashSet<Form> handled = new HashSet<Form>();
+            Timer timer = new Timer() { Interval = 100 };
+            timer.Tick += (s, e) => {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+                    if (form.Modal && form.Visible && form.GetType().Name != "FormWorking" && handled.Add(form)) {
+                        seen.Add(form.GetType().Name + ":" + form.Text);
+                        (answer ?? (f => f.Close()))(form);
+                    }
+                }
+            };
+            timer.Start();
+            try {
+                action();
+            } finally {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return seen;
+        }
+    }
+}
