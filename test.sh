@@ -10,7 +10,8 @@ server=$!
 trap 'kill $server 2>/dev/null; rm -rf "$work"' EXIT
 for i in $(seq 50); do curl -s -o /dev/null "http://127.0.0.1:$port/api/ksplib/version" && break; sleep 0.2; done
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-export HOME="$work/home" REMOTESIGNER_OUTBOX="$work/outbox.txt" REMOTESIGNER_PORT=$port REMOTESIGNER_SERVER="$PWD/stubs/RemoteSignerServer/bin/Debug/net10.0/RemoteSignerServer.dll"
+export MONO_EVENTLOG_TYPE="local:$work/eventlog" HOME="$work/home" REMOTESIGNER_OUTBOX="$work/outbox.txt" REMOTESIGNER_PORT=$port REMOTESIGNER_SERVER="$PWD/stubs/RemoteSignerServer/bin/Debug/net10.0/RemoteSignerServer.dll"
 mkdir -p "$HOME"
-xvfb-run -a mono "$runner" \
+# Mono's X11 driver crashes at times when two threads show windows at once unless X calls are synchronous
+MONO_XSYNC=1 xvfb-run -a mono "$runner" \
   tests/RemoteSignerKSP.Tests/bin/Debug/net48/RemoteSignerKSP.Tests.dll -noshadow -parallel none "$@"

@@ -89,7 +89,9 @@ namespace RemoteSignerKSPLib
             {
                 this.workingThreadStart(this.formController, app);
             });
+            this.formController.Shown.Reset();
             this.workingThread.Start();
+            this.formController.Shown.WaitOne(5000);  //no other window is made while it is being made
             logger.debug("Working FORM OPENED");
         }
 
@@ -102,6 +104,7 @@ namespace RemoteSignerKSPLib
             logger.debug("Tryng to close Working FORM...");
             if (this.workingThread != null) {
                 this.formController.Close();
+                this.workingThread.Join(5000);
             }
             logger.debug("Working FORM CLOSED");
         }

@@ -38,6 +38,7 @@ namespace RemoteSignerKSPLib.Forms
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            controller.Shown.Set();
             if (closeRequested) {
                 Close();
             }
