@@ -50,7 +50,7 @@ namespace RemoteSignerKSPConfig
 
         private void Frm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Close();
+            BeginInvoke(new MethodInvoker(Close));  //after the dialog's loop, which keeps this form disabled
         }
     }
 }

@@ -95,10 +95,7 @@ namespace RemoteSignerKSP.Tests
             byte[] hash = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("document"));
             byte[] digestInfo = new byte[] { 0x30, 0x31, 0x30, 0x0d, 0x06, 0x09, 0x60, 0x86, 0x48, 0x01, 0x65, 0x03, 0x04, 0x02, 0x01, 0x05, 0x00, 0x04, 0x20 }.Concat(hash).ToArray();
             string signature = null;
-            List<string> dialogs = TestEnvironment.WithDialogs(() => signature = ksp.signHash(Convert.ToBase64String(digestInfo)), form => {
-                form.Controls.Find("txtCode", true)[0].Text = TestEnvironment.LastOtpCode();
-                ((Button)form.AcceptButton).PerformClick();
-            });
+            List<string> dialogs = TestEnvironment.WithDialogs(() => signature = ksp.signHash(Convert.ToBase64String(digestInfo)), TestEnvironment.AnswerOtp);
 
             Assert.Equal(new[] { "FormOtpCode:Signature confirmation" }, dialogs);
             RSA key = (RSA)cert.PublicKey.Key;

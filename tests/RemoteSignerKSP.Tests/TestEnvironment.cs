@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace RemoteSignerKSP.Tests
@@ -20,11 +21,25 @@ namespace RemoteSignerKSP.Tests
         /// <summary>
         /// Points the client at the stand-in that test.sh started and saves the login that the library uses
         /// </summary>
-        public static void SaveLogin(string email, string password)
+        public static void SaveLogin(string email = Email, string password = Password)
         {
             RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "SERVICE_BASE_URL", "http://127.0.0.1:" + Environment.GetEnvironmentVariable("REMOTESIGNER_PORT"));
             RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_USERNAME", email);
             RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_PASSWORD", password);
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Types the last one-time code of the outbox into the dialog and confirms it
+        /// </summary>
+        public static void AnswerOtp(Form form)
+        {
+            form.Controls.Find("txtCode", true)[0].Text = LastOtpCode();
+            ((Button)form.AcceptButton).PerformClick();
         }
 
         public static string LastOtpCode()
@@ -44,7 +59,8 @@ namespace RemoteSignerKSP.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
                     if (form.Modal && form.Visible && form.GetType().Name != "FormWorking" && handled.Add(form)) {
                         seen.Add(form.GetType().Name + ":" + form.Text);
-                        (answer ?? (f => f.Close()))(form);
+                        Form dialog = form;  // answered after the tick, so that the timer ticks on in a dialog that the answer opens
+                        dialog.BeginInvoke(new MethodInvoker(() => (answer ?? (f => f.Close()))(dialog)));
                     }
                 }
             };
