@@ -40,6 +40,11 @@ class Program
 
         string renewed = ksp.restore_session(refreshToken, app);
         Console.WriteLine("restore_session: " + (renewed ?? "null"));
+
+        // the host releases the instance while its log callback is still there: the finalizer logs through it
+        ksp = null;
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         return signature != null && renewed != null ? 0 : 1;
     }
 }
