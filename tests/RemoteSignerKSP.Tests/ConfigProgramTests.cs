@@ -256,12 +256,8 @@ namespace RemoteSignerKSP.Tests
         [Fact]
         public void LoginTellsOfANewerLibraryVersion()
         {
-            Process server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Environment.GetEnvironmentVariable("REMOTESIGNER_SERVER") + "\" --port 18199 --ksplib-version 99.0")
-            { UseShellExecute = false, RedirectStandardOutput = true });
+            Process server = StartServer("--port 18199 --ksplib-version 99.0");
             try {
-                server.StandardOutput.ReadLine();
-                while (!server.StandardOutput.ReadLine().Contains("listening")) {
-                }
                 RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "SERVICE_BASE_URL", "http://127.0.0.1:18199");
                 ShowMain();
                 Assert.Equal(new[] { "MessageBoxForm:RemoteSigner" }, Login(Password));

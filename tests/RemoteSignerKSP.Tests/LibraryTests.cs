@@ -26,6 +26,26 @@ namespace RemoteSignerKSP.Tests
         }
 
         [Fact]
+        public void AnExpiredAccessTokenIsRenewedBeforeTheNextServerCall()
+        {
+            Process server = TestEnvironment.StartServer("--port 18198 --token-lifetime 1");
+            try {
+                RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "SERVICE_BASE_URL", "http://127.0.0.1:18198");
+                RemoteSignerClient client = new RemoteSignerClient(null);
+                client.Login(TestEnvironment.Email, TestEnvironment.Password, "test");
+                string refreshToken = client.AccessToken.refresh_token;
+                System.Threading.Thread.Sleep(1500);
+
+                client.ReadCertificateInfo(TestEnvironment.Guid);
+                Assert.Equal(TestEnvironment.Email, client.Certificate.owner_email);
+                Assert.NotEqual(refreshToken, client.AccessToken.refresh_token);
+            } finally {
+                server.Kill();
+                TestEnvironment.SaveLogin();
+            }
+        }
+
+        [Fact]
         public void HttpClientReportsTheServersRefusalAndAnUnreachableServer()
         {
             HttpClient client = new HttpClient();

@@ -1,6 +1,7 @@
 using RemoteSignerKSPLib;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -26,6 +27,18 @@ namespace RemoteSignerKSP.Tests
             RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "SERVICE_BASE_URL", "http://127.0.0.1:" + Environment.GetEnvironmentVariable("REMOTESIGNER_PORT"));
             RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_USERNAME", email);
             RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_PASSWORD", password);
+        }
+
+        /// <summary>
+        /// Starts another stand-in server with these options and waits until it listens
+        /// </summary>
+        public static Process StartServer(string options)
+        {
+            Process server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Environment.GetEnvironmentVariable("REMOTESIGNER_SERVER") + "\" " + options)
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            while (!server.StandardOutput.ReadLine().Contains("listening")) {
+            }
+            return server;
         }
 
         public static T Get<T>(object owner, string field)
