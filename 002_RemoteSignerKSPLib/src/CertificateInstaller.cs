@@ -29,13 +29,13 @@ namespace RemoteSignerKSPLib
                 dwKeySpec = WinCrypt.AT_SIGNATURE
             };
             IntPtr data = Marshal.AllocHGlobal(Marshal.SizeOf(provInfo));
+            Marshal.StructureToPtr(provInfo, data, false);
             try {
-                Marshal.StructureToPtr(provInfo, data, false);
                 if (!WinCrypt.CertSetCertificateContextProperty(cert.Handle, WinCrypt.CERT_KEY_PROV_INFO_PROP_ID, 0, data)) {
                     throw new Win32Exception(Marshal.GetLastWin32Error());
                 }
-                Marshal.DestroyStructure(data, typeof(WinCrypt.CRYPT_KEY_PROV_INFO));
             } finally {
+                Marshal.DestroyStructure(data, typeof(WinCrypt.CRYPT_KEY_PROV_INFO));
                 Marshal.FreeHGlobal(data);
             }
 
