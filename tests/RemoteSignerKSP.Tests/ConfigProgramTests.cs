@@ -145,8 +145,7 @@ namespace RemoteSignerKSP.Tests
             // Mono's shell execute refuses to open a file that is not a program ("Access denied")
             Assert.True(opening == null || (opening is Win32Exception && Type.GetType("Mono.Runtime") != null));
             string written = Directory.GetFiles(Path.GetTempPath(), "*.crt").Except(before).Single();
-            Assert.Equal(form.GetType().GetField("client", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .GetValue(form) is RemoteSignerClient client ? client.Certificate.pemCRT : null, File.ReadAllText(written));
+            Assert.Equal(Control<RemoteSignerClient>("client").Certificate.pemCRT, File.ReadAllText(written));
             File.Delete(written);
         }
 
