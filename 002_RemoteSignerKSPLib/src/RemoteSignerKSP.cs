@@ -85,9 +85,10 @@ namespace RemoteSignerKSPLib
                 this.formController = new FormController();
             }
             logger.debug("Show Working FORM...");
+            FormController controller = this.formController;  //the thread does not hold this instance: Mono's X11 driver keeps every GUI thread
             this.workingThread = new Thread(() =>
             {
-                this.workingThreadStart(this.formController, app);
+                workingThreadStart(controller, app);
             });
             this.formController.Shown.Reset();
             this.workingThread.Start();
@@ -114,7 +115,7 @@ namespace RemoteSignerKSPLib
         /// </summary>
         /// <param name="controller">Controller (singleton)</param>
         /// <param name="app">Application name</param>
-        private void workingThreadStart(FormController controller, string app)
+        private static void workingThreadStart(FormController controller, string app)
         {
             string lang = RemoteSignerClient.LANGUAGE;
             if (!string.IsNullOrWhiteSpace(lang)) {

@@ -2,6 +2,7 @@ using RemoteSignerKSPLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -39,6 +40,20 @@ namespace RemoteSignerKSP.Tests
             Assert.Contains("## RemoteSignerKSP Instance INIT ##", hostLog);
             Assert.Contains(hostLog, m => m.Contains("RemoteSignerClient Instance CREATED"));
             Assert.Contains("RemoteSignerClient Instance CREATED", System.IO.File.ReadAllText(KspLogger.LogFile));
+
+            // once the host lets go of an instance that has shown the working window, it logs its end through the callback
+            LogInWithAnotherInstance();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Contains("!! RemoteSignerKSP Instance Destroy !!", hostLog);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LogInWithAnotherInstance()
+        {
+            RemoteSignerKSPLib.RemoteSignerKSP other = new RemoteSignerKSPLib.RemoteSignerKSP();
+            other.init(Marshal.GetFunctionPointerForDelegate(callback));
+            Assert.NotNull(other.login(TestEnvironment.Email, "test"));
         }
 
         [Fact]
