@@ -3,6 +3,7 @@
 using RemoteSignerKSPLib;
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
@@ -17,13 +18,29 @@ class Program
             Console.WriteLine("usage: RemoteSignerKSPHost.exe CDP_<certificate guid with _> [text to sign]");
             return 2;
         }
-        string text = args.Length > 1 ? args[1] : "Hello from the example host";
+        int result = 1;
+        try {
+            result = Run(args[0], args.Length > 1 ? args[1] : "Hello from the example host");
+        } catch (Exception ex) {
+            // the native host gets the failure as an error code from COM
+            Console.WriteLine("failed: " + ex.Message);
+        }
+        // the host releases the instance while its log callback is still there: the finalizer logs through it
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        return result;
+    }
+
+    // a frame of its own, so that nothing in Main still holds the instance when it is collected
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static int Run(string container, string text)
+    {
         string app = "RemoteSignerKSPHost example";
 
         IRemoteSignerKSP ksp = new RemoteSignerKSP();
         ksp.init(Marshal.GetFunctionPointerForDelegate(log));
 
-        string email = ksp.openKey(args[0]);
+        string email = ksp.openKey(container);
         Console.WriteLine("openKey: " + email);
 
         string refreshToken = ksp.login(email, app);
@@ -40,11 +57,6 @@ class Program
 
         string renewed = ksp.restore_session(refreshToken, app);
         Console.WriteLine("restore_session: " + (renewed ?? "null"));
-
-        // the host releases the instance while its log callback is still there: the finalizer logs through it
-        ksp = null;
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
         return signature != null && renewed != null ? 0 : 1;
     }
 }
