@@ -15,9 +15,16 @@ class User
     public string firstname { get; set; }
     public string lastname { get; set; }
     public string phone { get; set; }
+    public int certificates { get; set; } = 1;
+    public string Guid;
+    public List<Certificate> Certificates = new();
+}
+
+class Certificate
+{
     public string Guid;
     public RSA Key;
-    public X509Certificate2 Certificate;
+    public X509Certificate2 Cert;
 }
 
 class Session
@@ -25,6 +32,7 @@ class Session
     public User User;
     public string RefreshToken;
     public string Pending, PendingHash, PendingCode;
+    public Certificate PendingCertificate;
 }
 
 static class Program
@@ -56,10 +64,15 @@ static class Program
         idpCert = SelfSigned("CN=RemoteSigner identity provider stand-in", idpKey);
         users = JsonSerializer.Deserialize<List<User>>(File.ReadAllText(usersFile));
         foreach (User u in users) {
-            u.Guid = new Guid(MD5.HashData(Encoding.UTF8.GetBytes(u.email))).ToString();
-            u.Key = RSA.Create(2048);
-            u.Certificate = SelfSigned("CN=" + u.firstname + " " + u.lastname + ", E=" + u.email, u.Key);
-            Console.WriteLine("user " + u.email + ": certificate " + u.Guid + ", container CDP_" + u.Guid.Replace('-', '_'));
+            // the first guid comes from the e-mail alone, the others from the e-mail and their number
+            for (int n = 1; n <= u.certificates; n++) {
+                string seed = n == 1 ? u.email : u.email + "#" + n;
+                Certificate c = new Certificate { Guid = new Guid(MD5.HashData(Encoding.UTF8.GetBytes(seed))).ToString(), Key = RSA.Create(2048) };
+                c.Cert = SelfSigned("CN=" + u.firstname + " " + u.lastname + ", E=" + u.email + ", OU=Certificate " + n, c.Key);
+                u.Certificates.Add(c);
+                Console.WriteLine("user " + u.email + ": certificate " + c.Guid + ", container CDP_" + c.Guid.Replace('-', '_'));
+            }
+            u.Guid = u.Certificates[0].Guid;
         }
         HttpListener listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -120,20 +133,21 @@ static class Program
         Session s = token.session;
         User u = s.User;
         string query(string name) => req.QueryString[name];
+        Certificate requested = u.Certificates.FirstOrDefault(x => x.Guid == query("reqcode"));
         switch (req.HttpMethod + " " + path) {
             case "GET /session/current":
             case "GET /session/details":
                 Reply(ctx, 200, new { sessionid = s.GetHashCode().ToString("x"), user = u.firstname + " " + u.lastname, userid = u.email,
-                    device = "SMS " + u.phone, deviceok = true, certificates = new[] { u.Guid }, error = (string)null,
+                    device = "SMS " + u.phone, deviceok = true, certificates = u.Certificates.Select(x => x.Guid).ToArray(), error = (string)null,
                     files = path.EndsWith("details") ? Array.Empty<object>() : null });
                 break;
             case "GET /session/getrequest":
-                if (query("reqcode") != u.Guid) {
+                if (requested == null) {
                     Reply(ctx, 404, new { error = "no request " + query("reqcode") + " for " + u.email });
                     break;
                 }
-                X509Certificate2 c = u.Certificate;
-                Reply(ctx, 200, new { guid = u.Guid, requeststatus = "APPROVED", processingstatus = "FINISHED", owner_firstname = u.firstname,
+                X509Certificate2 c = requested.Cert;
+                Reply(ctx, 200, new { guid = requested.Guid, requeststatus = "APPROVED", processingstatus = "FINISHED", owner_firstname = u.firstname,
                     owner_lastname = u.lastname, owner_email = u.email, owner_phone = u.phone, csr = 1, pemCSR = (string)null,
                     pemCRT = Convert.ToBase64String(c.RawData), certserial = c.SerialNumber, certdn = c.Subject, certnotbefore = c.NotBefore,
                     certnotafter = c.NotAfter, certstatus = "VALID", keygenerated = true, certinstalled = true, otacsr = (string)null, error = (string)null });
@@ -141,12 +155,13 @@ static class Program
             case "POST /token/sign":
                 using (JsonDocument doc = JsonDocument.Parse(new StreamReader(req.InputStream).ReadToEnd())) {
                     string hash = doc.RootElement.GetProperty("files")[0].GetProperty("hash").GetString();
-                    if (query("reqcode") != u.Guid || Convert.FromBase64String(hash).Length != 32) {
+                    if (requested == null || Convert.FromBase64String(hash).Length != 32) {
                         Reply(ctx, 200, new { error = true, error_description = "unknown certificate or not a SHA-256 hash" });
                         break;
                     }
                     s.Pending = System.Guid.NewGuid().ToString();
                     s.PendingHash = hash;
+                    s.PendingCertificate = requested;
                     s.PendingCode = RandomNumberGenerator.GetInt32(1000000).ToString("D6");
                     string sms = DateTime.Now.ToString("s") + " SMS to " + u.phone + " (" + u.email + "): RemoteSigner code " + s.PendingCode;
                     Console.WriteLine(sms);
@@ -164,10 +179,11 @@ static class Program
                     Reply(ctx, 403, new { error = "wrong one-time code" });
                     break;
                 }
-                byte[] signature = u.Key.SignHash(Convert.FromBase64String(s.PendingHash), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                byte[] signature = s.PendingCertificate.Key.SignHash(Convert.FromBase64String(s.PendingHash), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
                 Reply(ctx, 200, new { guid = s.Pending, utcTsInMiliseconds = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), signatureCount = 1,
                     dataToBeSigned = new[] { s.PendingHash }, originalDocumentHashes = new[] { s.PendingHash }, signatures = new[] { Convert.ToBase64String(signature) } });
                 s.Pending = s.PendingHash = s.PendingCode = null;
+                s.PendingCertificate = null;
                 break;
             default:
                 Reply(ctx, 404, new { error = "not found" });

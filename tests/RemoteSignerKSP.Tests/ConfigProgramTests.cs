@@ -109,16 +109,20 @@ namespace RemoteSignerKSP.Tests
             Assert.Empty(Login(Password));
 
             Assert.Equal(Email, Control<Label>("lblAccountInfo").Text);
-            Assert.Equal(new object[] { TestEnvironment.Guid }, Control<ComboBox>("cmbCertificates").Items.Cast<object>());
+            Assert.Equal(new object[] { TestEnvironment.Guid, SecondGuid }, Control<ComboBox>("cmbCertificates").Items.Cast<object>());
             Assert.True(Control<GroupBox>("grpOptions").Enabled);
             GridItem email = GridItem("Email");
             Assert.Equal(Email, email.Value);
             Assert.True(email.PropertyDescriptor.IsReadOnly);
             Assert.True(Control<Button>("btnRegister").Enabled);
+            Assert.Equal(TestEnvironment.Guid, GridItem("ID").Value);
+
+            Control<ComboBox>("cmbCertificates").SelectedIndex = 1;
+            Assert.Equal(SecondGuid, GridItem("ID").Value);
 
             Control<ComboBox>("cmbCertificates").Items.Clear();
             Control<Button>("btnRefresh").PerformClick();
-            Assert.Equal(1, Control<ComboBox>("cmbCertificates").Items.Count);
+            Assert.Equal(2, Control<ComboBox>("cmbCertificates").Items.Count);
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace RemoteSignerKSP.Tests
         public const string Email = "ion.popescu@example.ro";
         public const string Password = "Parola-123";
         public const string Guid = "2e0c692d-9f9c-78c7-39cb-72db366a6005";  // the stand-in derives it from the e-mail
+        public const string SecondGuid = "42b20dd2-1afc-9b7a-cff9-909bd761a7c0";  // from the e-mail and "#2"
         public static string Outbox = Environment.GetEnvironmentVariable("REMOTESIGNER_OUTBOX");
 
         /// <summary>
