@@ -21,18 +21,22 @@ namespace RemoteSignerKSPConfig
 
         private void btnTest_Click(object sender, EventArgs e)
         {
-            try {
+            try
+            {
                 client.Login(txtEmail.Text, txtPassword.Text, "FormSessionTest");
                 string refreshToken = client.AccessToken.refresh_token;
                 client.RefreshSession(refreshToken, "FormSessionTest");
-                if (!client.IsLoggedIn) {
+                if (!client.IsLoggedIn)
+                {
                     throw new Exception("Session not restored from the refresh token");
                 }
                 client.ReadSessionInfo(true);
                 txtResult.Text = "Logged in as " + client.UserId + Environment.NewLine +
                                  "Session restored, new refresh token: " + (client.AccessToken.refresh_token != refreshToken) + Environment.NewLine +
                                  JsonConvert.SerializeObject(client.SessionInfo, Formatting.Indented);
-            } catch (Exception ex) {
+            }
+            catch (Exception ex)
+            {
                 txtResult.Text = ex.Message;
             }
         }

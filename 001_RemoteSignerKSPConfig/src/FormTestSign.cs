@@ -25,7 +25,8 @@ namespace RemoteSignerKSPConfig
 
         private void txtData_TextChanged(object sender, EventArgs e)
         {
-            using (SHA256 sha = SHA256.Create()) {
+            using (SHA256 sha = SHA256.Create())
+            {
                 txtHash.Text = Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(txtData.Text)));
             }
         }

@@ -23,7 +23,8 @@ namespace RemoteSignerKSPConfig
 
         public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            if (wrapped == null) {
+            if (wrapped == null)
+            {
                 return PropertyDescriptorCollection.Empty;
             }
             return new PropertyDescriptorCollection(TypeDescriptor.GetProperties(wrapped, attributes).Cast<PropertyDescriptor>()
