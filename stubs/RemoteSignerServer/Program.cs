@@ -16,7 +16,6 @@ class User
     public string lastname { get; set; }
     public string phone { get; set; }
     public int certificates { get; set; } = 1;
-    public string Guid;
     public List<Certificate> Certificates = new();
 }
 
@@ -72,7 +71,6 @@ static class Program
                 u.Certificates.Add(c);
                 Console.WriteLine("user " + u.email + ": certificate " + c.Guid + ", container CDP_" + c.Guid.Replace('-', '_'));
             }
-            u.Guid = u.Certificates[0].Guid;
         }
         HttpListener listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -238,7 +236,7 @@ static class Program
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         string header = Base64Url(JsonSerializer.SerializeToUtf8Bytes(new { alg = "RS256", typ = "JWT", kid = idpCert.Thumbprint }));
         string payload = Base64Url(JsonSerializer.SerializeToUtf8Bytes(new { exp = new DateTimeOffset(exp).ToUnixTimeSeconds(), iat = now, nbf = now - 5,
-            iss = issuer, sub = u.Guid, typ = "Bearer", azp = clientId, email = u.email, preferred_username = u.email, given_name = u.firstname, family_name = u.lastname }));
+            iss = issuer, sub = u.Certificates[0].Guid, typ = "Bearer", azp = clientId, email = u.email, preferred_username = u.email, given_name = u.firstname, family_name = u.lastname }));
         byte[] signature = idpKey.SignData(Encoding.ASCII.GetBytes(header + "." + payload), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         return header + "." + payload + "." + Base64Url(signature);
     }
