@@ -1,6 +1,7 @@
 using RemoteSignerKSPLib;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -18,6 +19,7 @@ namespace RemoteSignerKSP.Tests
     [Collection("ui")]
     public class RemoteSignerKSPTests
     {
+        private static readonly List<Delegate> hostCallbacks = new List<Delegate>();  //a host keeps its callback while any instance may call it: released instances log from the finalizer thread
         private readonly List<string> hostLog = new List<string>();
         private readonly RemoteSignerKSPLib.RemoteSignerKSP.LogTextDelegate callback;
         private readonly RemoteSignerKSPLib.RemoteSignerKSP ksp = new RemoteSignerKSPLib.RemoteSignerKSP();
@@ -25,6 +27,7 @@ namespace RemoteSignerKSP.Tests
         public RemoteSignerKSPTests()
         {
             callback = message => hostLog.Add(message);
+            hostCallbacks.Add(callback);
             ksp.init(Marshal.GetFunctionPointerForDelegate(callback));
             TestEnvironment.SaveLogin(TestEnvironment.Email, TestEnvironment.Password);
         }
@@ -39,7 +42,10 @@ namespace RemoteSignerKSP.Tests
         {
             Assert.Contains("## RemoteSignerKSP Instance INIT ##", hostLog);
             Assert.Contains(hostLog, m => m.Contains("RemoteSignerClient Instance CREATED"));
-            Assert.Contains("RemoteSignerClient Instance CREATED", System.IO.File.ReadAllText(KspLogger.LogFile));
+            using (StreamReader logFile = new StreamReader(new FileStream(KspLogger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))  //a released instance may be logging meanwhile
+            {
+                Assert.Contains("RemoteSignerClient Instance CREATED", logFile.ReadToEnd());
+            }
 
             // once the host lets go of an instance that has shown the working window, it logs its end through the callback
             LogInWithAnotherInstance();
