@@ -128,10 +128,7 @@ namespace RemoteSignerKSP.Tests
         {
             ksp.openKey(Container(TestEnvironment.Guid));
             string signature = "";
-            TestEnvironment.WithDialogs(() => signature = ksp.signHash(Convert.ToBase64String(new byte[32])), form => {
-                form.Controls.Find("txtCode", true)[0].Text = "x";
-                ((Button)form.AcceptButton).PerformClick();
-            });
+            TestEnvironment.WithDialogs(() => signature = ksp.signHash(Convert.ToBase64String(new byte[32])), form => TestEnvironment.AnswerOtp(form, "x"));
             Assert.Null(signature);
             Assert.Contains(hostLog, m => m.Contains("403"));
         }

@@ -52,8 +52,15 @@ namespace RemoteSignerKSP.Tests
         /// </summary>
         public static void AnswerOtp(Form form)
         {
-            form.Controls.Find("txtCode", true)[0].Text = LastOtpCode();
-            ((Button)form.AcceptButton).PerformClick();
+            AnswerOtp(form, LastOtpCode());
+        }
+
+        public static void AnswerOtp(Form form, string code)
+        {
+            form.Controls.Find("txtCode", true)[0].Text = code;
+            Button ok = (Button)form.AcceptButton;
+            ok.Focus();  // as a mouse click does: the code box frees Mono's X11 caret now, not while the working window's thread repaints and draws it
+            ok.PerformClick();
         }
 
         public static string LastOtpCode()
