@@ -40,8 +40,8 @@ static class Program
     static string outbox = Path.Combine(Path.GetTempPath(), "remotesigner-outbox.txt");
     static int port = 18080, lifetime = 300;
     static List<User> users;
-    static readonly RSA idpKey = RSA.Create(2048);
-    static X509Certificate2 idpCert;
+    static readonly RSA idpKey = RSA.Create(2048), idpEncKey = RSA.Create(2048);
+    static X509Certificate2 idpCert, idpEncCert;
     static readonly Dictionary<string, (Session session, DateTime exp)> accessTokens = new();
     static readonly Dictionary<string, Session> refreshTokens = new();
 
@@ -61,6 +61,7 @@ static class Program
             }
         }
         idpCert = SelfSigned("CN=RemoteSigner identity provider stand-in", idpKey);
+        idpEncCert = SelfSigned("CN=RemoteSigner identity provider stand-in encryption", idpEncKey);
         users = JsonSerializer.Deserialize<List<User>>(File.ReadAllText(usersFile));
         foreach (User u in users) {
             // the first guid comes from the e-mail alone, the others from the e-mail and their number
@@ -90,6 +91,12 @@ static class Program
     {
         var req = new CertificateRequest(subject, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         return req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(2));
+    }
+
+    static object Jwk(X509Certificate2 cert, RSA key, string alg, string use)
+    {
+        RSAParameters p = key.ExportParameters(false);
+        return new { kid = cert.Thumbprint, kty = "RSA", alg, use, n = Base64Url(p.Modulus), e = Base64Url(p.Exponent), x5c = new[] { Convert.ToBase64String(cert.RawData) } };
     }
 
     static void Reply(HttpListenerContext ctx, int status, object body)
@@ -192,9 +199,8 @@ static class Program
     static void Identity(HttpListenerContext ctx, string action)
     {
         if (action == "certs") {
-            RSAParameters p = idpKey.ExportParameters(false);
-            Reply(ctx, 200, new { keys = new[] { new { kid = idpCert.Thumbprint, kty = "RSA", alg = "RS256", use = "sig",
-                n = Base64Url(p.Modulus), e = Base64Url(p.Exponent), x5c = new[] { Convert.ToBase64String(idpCert.RawData) } } } });
+            // as a realm does, the encryption key is published too, and first
+            Reply(ctx, 200, new { keys = new[] { Jwk(idpEncCert, idpEncKey, "RSA-OAEP", "enc"), Jwk(idpCert, idpKey, "RS256", "sig") } });
             return;
         }
         var form = System.Web.HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream).ReadToEnd());

@@ -207,7 +207,7 @@ namespace RemoteSignerKSPLib.Model
         private static bool ParseAndValidateJwt(string serviceBaseUrl, string realm, KeycloakCertInfo certInfo, KeycloakAccessToken jwtToken, IKspLogger logger)
         {
             logger.debug("KeycloakAccessToken.ParseAndValidateJwt start ");
-            X509SecurityKey key = new X509SecurityKey(new X509Certificate2(Convert.FromBase64String(certInfo.keys[0].x5c[0])));
+            X509SecurityKey key = new X509SecurityKey(new X509Certificate2(Convert.FromBase64String(certInfo.keys.First(k => k.use == "sig").x5c[0])));
             JwtSecurityTokenHandler tokenHandler = new JwtSecurityTokenHandler();
             JwtSecurityToken jwt = tokenHandler.ReadToken(jwtToken.access_token) as JwtSecurityToken;
             TokenValidationParameters validationParameters = new TokenValidationParameters
