@@ -106,6 +106,7 @@ namespace RemoteSignerKSPLib
             if (this.workingThread != null) {
                 this.formController.Close();
                 this.workingThread.Join(5000);
+                this.workingThread = null;
             }
             logger.debug("Working FORM CLOSED");
         }
@@ -160,6 +161,7 @@ namespace RemoteSignerKSPLib
                 refreshToken = client.AccessToken.refresh_token;
                 logger.debug("RemoteSignerKSP.login refreshToken obtained");
             } catch (Exception ex) {
+                stopWorking();
                 logger.debug("RemoteSignerKSP.login:ERROR:" + ex.Message);
             }
             return refreshToken;
@@ -222,6 +224,7 @@ namespace RemoteSignerKSPLib
                 refreshtoken = client.AccessToken.refresh_token;
                 logger.debug("RemoteSignerKSP.restore_session refreshToken obtained");
             } catch (Exception ex) {
+                stopWorking();
                 logger.debug("RemoteSignerKSP.refresh_session:ERROR:" + ex.Message);
             }
             return refreshtoken;
@@ -255,6 +258,7 @@ namespace RemoteSignerKSPLib
                 logger.debug("KSP signHash Signature = " + b64_signature);
 
             } catch (Exception ex) {
+                stopWorking();
                 logger.debug("RemoteSignerKSP.SignHash:ERROR:" + ex.Message + "\n");
 
                 logger.debug("RemoteSignerKSP.SignHash:ERROR:" + ex.ToString());
