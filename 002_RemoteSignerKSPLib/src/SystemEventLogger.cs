@@ -117,7 +117,7 @@ namespace RemoteSignerKSPLib
         public void logException(Exception ex)
         {
             if (ex != null) {
-                EventLog.WriteEntry(eventSourceName, ex.Message, EventLogEntryType.Error, 0, 0, Encoding.UTF8.GetBytes(ex.StackTrace));
+                EventLog.WriteEntry(eventSourceName, ex.Message, EventLogEntryType.Error, 0, 0, Encoding.UTF8.GetBytes(ex.StackTrace ?? ""));
             }
         }
     }
