@@ -55,7 +55,7 @@ namespace RemoteSignerKSPConfig
             {
                 MessageBox.Show(ex.Message, "RemoteSigner", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            if (!client.IsLoggedIn)
+            if (client == null || !client.IsLoggedIn)
             {
                 statusNotLoggedIn.Visible = true;
                 statusLoggingIn.Visible = false;
