@@ -222,7 +222,7 @@ namespace RemoteSignerKSPConfig
                 return;
             }
             Object selectedCert = cmbCertificates.SelectedItem;
-            client.RedInstalledCertificate(selectedCert.ToString());
+            client.ReadInstalledCertificate(selectedCert.ToString());
             if (client.Certificate == null)
             {
                 pgCertificate.SelectedObject = null;

@@ -116,7 +116,7 @@ namespace RemoteSignerKSPLib
             }
         }
 
-        public void RedInstalledCertificate(string guid)
+        public void ReadInstalledCertificate(string guid)
         {
             Certificate = CertificateInfo.ReadInstalled(guid, logger);
         }

@@ -182,7 +182,7 @@ namespace RemoteSignerKSPLib
             logger.debug("RemoteSignerKSP.openKey guid is " + containerGUID + "\n");
 
             //try tp read the first certificate with that id info from logged in usr profile( quick)
-            client.RedInstalledCertificate(containerGUID);
+            client.ReadInstalledCertificate(containerGUID);
             if (client.Certificate == null) {
                 //try tp read the certificate info from server
                 startWorking(client.App);
