@@ -67,7 +67,7 @@ namespace RemoteSignerKSPLib
             App = app;
             IsLoggedIn = false;
             try {
-                OnAccessToken(KeycloakAccessToken.Refesh(SERVICE_BASE_URL, CLIENT_ID, REALM, refresh_token, logger));
+                OnAccessToken(KeycloakAccessToken.Refresh(SERVICE_BASE_URL, CLIENT_ID, REALM, refresh_token, logger));
             } catch (Exception ex) {
                 logger.debug("RemoteSignerClient.RefreshSession:ERROR:" + ex.Message);
             }
@@ -95,7 +95,7 @@ namespace RemoteSignerKSPLib
             if (!IsLoggedIn) {
                 Login(CLOUD_USERNAME, CLOUD_PASSWORD, App);
             } else if (AccessToken.ParsedToken.ValidTo <= DateTime.UtcNow) {
-                AccessToken.Refesh(logger);
+                AccessToken.Refresh(logger);
             }
         }
 

@@ -119,7 +119,7 @@ namespace RemoteSignerKSPLib.Model
         }
 
 
-        internal static KeycloakAccessToken Refesh(string serviceBaseUrl, string clientId, string realm, string refresh_token, IKspLogger logger)
+        internal static KeycloakAccessToken Refresh(string serviceBaseUrl, string clientId, string realm, string refresh_token, IKspLogger logger)
         {
             logger.debug("KeycloakAccessToken.Refresh start ");
             //1- download current certificate(s)
@@ -161,11 +161,11 @@ namespace RemoteSignerKSPLib.Model
         }
 
 
-        internal void Refesh(IKspLogger logger)
+        internal void Refresh(IKspLogger logger)
         {
             logger.debug("KeycloakAccessToken.Refresh() start ");
             //1- download current certificate(s)
-            KeycloakAccessToken jwtToken = Refesh(_serviceBaseUrl, _clientId, _realm, this.refresh_token, logger);
+            KeycloakAccessToken jwtToken = Refresh(_serviceBaseUrl, _clientId, _realm, this.refresh_token, logger);
             this.access_token = jwtToken.access_token;
             this.expires_in = jwtToken.expires_in;
             this.refresh_expires_in = jwtToken.refresh_expires_in;
@@ -176,7 +176,6 @@ namespace RemoteSignerKSPLib.Model
             this.scope = jwtToken.scope;
             this.ParsedToken = jwtToken.ParsedToken;
             logger.debug("KeycloakAccessToken.Refresh() acces token extracted ");
-            return;
         }
 
 
