@@ -90,7 +90,7 @@ namespace RemoteSignerKSPLib
         /// Client level event logging, use this function in client/provider applications
         /// </summary>
         /// <param name="message">Text of the message</param>
-        public void logCrtiticalFailure(string message)
+        public void logCriticalFailure(string message)
         {
             logEvent("CRITICAL:" + message, EventLogEntryType.Error);
         }

@@ -17,7 +17,7 @@ namespace RemoteSignerKSP.Tests
             Assert.True(SystemEventLogger.IsEventSourceRegistered());
 
             SystemEventLogger eventLogger = new SystemEventLogger(SystemEventLogger.EVENT_SOURCE_KSP);
-            eventLogger.logCrtiticalFailure("no key container");
+            eventLogger.logCriticalFailure("no key container");
             eventLogger.logInfo("signed");
 
             EventLogEntry[] entries = new EventLog(SystemEventLogger.SYSTEM_EVENT_LOG).Entries.Cast<EventLogEntry>().ToArray();
