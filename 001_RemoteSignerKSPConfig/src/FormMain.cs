@@ -22,7 +22,7 @@ namespace RemoteSignerKSPConfig
             
             txtEmail.Text = _username;
             txtPassword.Text = _password;
-            chkSaveLogin.Checked = RegistryHelper.HKCU_RegKeyValueExists("SOFTWARE\\Centrul de Calcul\\CertDigitalPlatform RemoteSigner", "CLOUD_PASSWORD");
+            chkSaveLogin.Checked = RegistryHelper.HKCU_RegKeyValueExists(RemoteSignerClient.REGISTRY_KEY, "CLOUD_PASSWORD");
         }
         void ApplyResources(Control parent, System.Globalization.CultureInfo culture)
         {
@@ -209,8 +209,8 @@ namespace RemoteSignerKSPConfig
 
         private void btnOptionsSave_Click(object sender, EventArgs e)
         {
-            RegistryHelper.HKCU_SetKeyValue("SOFTWARE\\Centrul de Calcul\\CertDigitalPlatform RemoteSigner", "CLOUD_USERNAME", chkSaveLogin.Checked ? txtEmail.Text : null);
-            RegistryHelper.HKCU_SetKeyValue("SOFTWARE\\Centrul de Calcul\\CertDigitalPlatform RemoteSigner", "CLOUD_PASSWORD", chkSaveLogin.Checked ? txtPassword.Text : null);
+            RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_USERNAME", chkSaveLogin.Checked ? txtEmail.Text : null);
+            RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "CLOUD_PASSWORD", chkSaveLogin.Checked ? txtPassword.Text : null);
             MessageBox.Show("OK");
         }
 

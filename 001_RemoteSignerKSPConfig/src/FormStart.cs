@@ -40,7 +40,7 @@ namespace RemoteSignerKSPConfig
         }
         private void btnStart_Click(object sender, EventArgs e)
         {
-            RegistryHelper.HKCU_SetKeyValue("SOFTWARE\\Centrul de Calcul\\CertDigitalPlatform RemoteSigner", "LANGUAGE", Thread.CurrentThread.CurrentUICulture.Name);
+            RegistryHelper.HKCU_SetKeyValue(RemoteSignerClient.REGISTRY_KEY, "LANGUAGE", Thread.CurrentThread.CurrentUICulture.Name);
 
             FormMain frm = new FormMain();
             this.Hide();
