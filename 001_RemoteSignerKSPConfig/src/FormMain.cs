@@ -221,8 +221,7 @@ namespace RemoteSignerKSPConfig
                 MessageBox.Show("Select a certificate first");
                 return;
             }
-            Object selectedCert = cmbCertificates.SelectedItem;
-            client.ReadInstalledCertificate(selectedCert.ToString());
+            client.ReadInstalledCertificate(cmbCertificates.SelectedItem.ToString());
             if (client.Certificate == null)
             {
                 pgCertificate.SelectedObject = null;
