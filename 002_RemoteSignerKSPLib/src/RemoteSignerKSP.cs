@@ -112,7 +112,7 @@ namespace RemoteSignerKSPLib
         }
 
         /// <summary>
-        /// Thread workingged function that controls GUI nodifications
+        /// Thread function that shows the working window
         /// </summary>
         /// <param name="controller">Controller (singleton)</param>
         /// <param name="app">Application name</param>
